@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameLevel : MonoBehaviour {
+
+	public int butterflyCount;
+    
+    public float timePerLevel;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ProxyMove : MonoBehaviour {
+
+	public VictoryScreen victoryScreen;
+
+	public void ShowVictoryScreen()
+	{
+		victoryScreen.LevelFinished();
+	}
+}

@@ -1,0 +1,9 @@
+/*
+ * Declares an empty internal class with no members or behavior.
+ */
+using UnityEngine;
+
+namespace com.mobileapptracking {
+	internal class MATExterns {
+	}
+}
