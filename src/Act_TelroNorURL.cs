@@ -2,7 +2,6 @@
  * Opens a web link chosen by Type when activated. The URL comes from TelroNorGame.instance or, if
  * that is null, from Fallback_Url, and Complete is called afterwards.
  */
-using System;
 using Activators;
 using UnityEngine;
 

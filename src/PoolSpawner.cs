@@ -12,6 +12,7 @@ public class PoolSpawner : ObjectPool {
     public PoolSpawnerArea area;
 
     void Awake() {
+        PoolAwake();
         SpawnerAwake();
     }
     protected void SpawnerAwake() {
