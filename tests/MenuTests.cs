@@ -61,7 +61,7 @@ public class MenuTests : PlayTest
 		ToMenu();
 		Tap("Help");
 		Transform pages = GameObject.Find("HelpPages").transform;
-		Program.Tap(1800, 530);
+		Program.Tap(1650, 530);
 		Program.Wait(1);
 		Assert.InRange(pages.position.y, 860, 871);
 
