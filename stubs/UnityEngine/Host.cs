@@ -92,6 +92,7 @@ namespace UnityEngine
 			}
 			pendingDestroy.Clear();
 			pendingLoad = -1;
+			sceneName = null;
 			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0;
 			ClearInput();
 		}

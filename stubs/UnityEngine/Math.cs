@@ -222,7 +222,6 @@ namespace UnityEngine
 		public const float Rad2Deg = (float)(180 / Math.PI);
 
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
@@ -269,8 +268,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1) { }
-
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 	}
 
@@ -302,8 +299,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 extents { get { return size / 2; } }
-		public Vector3 min { get { return center - extents; } }
-		public Vector3 max { get { return center + extents; } }
 	}
 
 	public struct Plane
@@ -343,15 +338,11 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public float distance;
 		public Collider collider;
 	}
 
 	public struct LayerMask
 	{
 		public int value;
-
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
 	}
 }

@@ -215,7 +215,6 @@ namespace UnityEngine
 				return false;
 			}
 			hitInfo.point = ray.GetPoint(near);
-			hitInfo.distance = near;
 			hitInfo.collider = this;
 			return true;
 		}
