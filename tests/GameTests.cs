@@ -189,6 +189,7 @@ public class GameTests : PlayTest
 	{
 		GameBoard board = ToGame(11);
 		Match(board);
+		Match(board);
 		Tap("ResultRestart");
 		Assert.Equal(0, ScoreManager.getInstance().getScore());
 		Assert.Equal(1, board._levelManager.currentLevel);
@@ -200,7 +201,7 @@ public class GameTests : PlayTest
 		Tap("Menu");
 		Program.Wait(1);
 		Assert.Equal("MainMenu", Host.sceneName);
-		Assert.Equal(10, GameObject.Find("Highscore").GetComponent<CustomNumberRender>().getScore());
+		Assert.Equal(20, GameObject.Find("Highscore").GetComponent<CustomNumberRender>().getScore());
 	}
 
 	[Fact]
