@@ -19,7 +19,6 @@ namespace UnityEngine
 		static bool loading;
 		static int pendingLoad = -1;
 
-		public static int sceneIndex { get; private set; }
 		public static string sceneName { get; private set; }
 
 		public static void RegisterScene(int index, string name, Action build)
@@ -107,7 +106,6 @@ namespace UnityEngine
 				}
 			}
 			bool first = sceneName == null;
-			sceneIndex = index;
 			foreach (KeyValuePair<string, int> pair in sceneIndexes)
 			{
 				if (pair.Value == index)
