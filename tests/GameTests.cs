@@ -107,6 +107,9 @@ public class GameTests : PlayTest
 		Assert.Equal(2, board._levelManager.currentLevel);
 		Assert.False(board.IsPaused());
 		Assert.Null(GameObject.Find("Shield"));
+		Assert.Null(Button("NextLevel"));
+		Program.Tap(1776, 950);
+		Assert.Equal(2, board._levelManager.currentLevel);
 		Assert.Equal(112, board._gameButterflies.Cast<Butterfly>().Count(b => b != null));
 	}
 
@@ -190,10 +193,13 @@ public class GameTests : PlayTest
 		GameBoard board = ToGame(11);
 		Match(board);
 		Match(board);
+		board.timeLeft = 0.1f;
+		Program.Wait(1);
 		Tap("ResultRestart");
 		Assert.Equal(0, ScoreManager.getInstance().getScore());
 		Assert.Equal(1, board._levelManager.currentLevel);
 		Assert.False(board.IsPaused());
+		Assert.Null(Button("ResultRestart"));
 		Assert.Equal(112, board._gameButterflies.Cast<Butterfly>().Count(b => b != null));
 
 		Match(board);

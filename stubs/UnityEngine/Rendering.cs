@@ -233,7 +233,7 @@ namespace UnityEngine
 		public override bool OverlapPoint(Vector2 point)
 		{
 			Vector3 local = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
-			return Math.Abs(local.x - offset.x) <= size.x / 2 && Math.Abs(local.y - offset.y) <= size.y / 2;
+			return gameObject.activeInHierarchy && Math.Abs(local.x - offset.x) <= size.x / 2 && Math.Abs(local.y - offset.y) <= size.y / 2;
 		}
 	}
 }
