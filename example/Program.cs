@@ -1,7 +1,7 @@
 /*
  * The start, doing what Unity's player would: sets an Android screen of 1920 x 1440, registers the
  * scenes, loads the first and runs frames of 1/30 s while it reads commands from standard input
- * (tap X Y, key NAME[+NAME], wait SECONDS), printing the screen after each.
+ * (tap X Y, drag X1 Y1 X2 Y2, key NAME[+NAME], wait SECONDS), printing the screen after each.
  */
 using System;
 using System.Text;
@@ -26,6 +26,10 @@ public static class Program
 				{
 					Tap(float.Parse(words[1]), float.Parse(words[2]));
 				}
+				else if (words.Length == 5 && words[0] == "drag")
+				{
+					Drag(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
+				}
 				else if (words.Length == 2 && words[0] == "key")
 				{
 					Key(Array.ConvertAll(words[1].Split('+'), k => Enum.Parse<KeyCode>(k)));
@@ -36,7 +40,7 @@ public static class Program
 				}
 				else
 				{
-					Console.WriteLine("commands: tap X Y | key NAME[+NAME] | wait SECONDS");
+					Console.WriteLine("commands: tap X Y | drag X1 Y1 X2 Y2 | key NAME[+NAME] | wait SECONDS");
 					continue;
 				}
 			}
@@ -76,6 +80,29 @@ public static class Program
 		Host.RunFrame(FrameTime);
 	}
 
+	// A touch that begins at x1, y1, moves to x2, y2 in a few frames and ends there.
+	public static void Drag(float x1, float y1, float x2, float y2)
+	{
+		const int moves = 5;
+		Touch touch = new Touch();
+		touch.position = new Vector2(x1, y1);
+		touch.phase = TouchPhase.Began;
+		Host.SetTouches(touch);
+		Host.RunFrame(FrameTime);
+		touch.phase = TouchPhase.Moved;
+		touch.deltaPosition = new Vector2((x2 - x1) / moves, (y2 - y1) / moves);
+		for (int i = 0; i < moves; i++)
+		{
+			touch.position += touch.deltaPosition;
+			Host.SetTouches(touch);
+			Host.RunFrame(FrameTime);
+		}
+		touch.phase = TouchPhase.Ended;
+		touch.deltaPosition = new Vector2(0, 0);
+		Host.SetTouches(touch);
+		Host.RunFrame(FrameTime);
+	}
+
 	public static void Key(params KeyCode[] keys)
 	{
 		Host.SetKeys(keys);
@@ -98,16 +125,22 @@ public static class Program
 			Vector3 p = Camera.main.WorldToScreenPoint(button.transform.position);
 			screen.Append("  button " + button.name + " at " + Math.Round(p.x) + " " + Math.Round(p.y) + (button.locked ? " locked" : "") + "\n");
 		}
+		foreach (CustomNumberRender number in UnityEngine.Object.FindObjectsOfType<CustomNumberRender>())
+		{
+			screen.Append("  number " + number.name + " " + number.getScore() + "\n");
+		}
 		GameBoard board = GameBoard.instance;
 		if (Host.sceneName == "Game" && board)
 		{
+			ButterflyHint hint = board.hint;
 			screen.Append("level " + board._levelManager.currentLevel + "  score " + ScoreManager.getInstance().getScore() + "  seconds " + (int)Math.Max(0, board.timeLeft) + "\n");
 			for (int y = 0; y < board.TILES_HEIGHT; y++)
 			{
 				for (int x = 0; x < board.TILES_WIDTH; x++)
 				{
 					Butterfly b = board._gameButterflies[x, y];
-					screen.Append(b == null ? "  ." : b.getButterflyType().ToString().PadLeft(3));
+					bool hinted = hint && (b == hint.butterfly1 || b == hint.butterfly2);
+					screen.Append(b == null ? "  ." : b.getButterflyType().ToString().PadLeft(3) + (hinted ? "*" : ""));
 				}
 				screen.Append("\n");
 			}

@@ -56,11 +56,14 @@ public class MenuTests : PlayTest
 	}
 
 	[Fact]
-	public void HelpSliderAndScrollWheelScrollThePages()
+	public void HelpDragSliderAndScrollWheelScrollThePages()
 	{
 		ToMenu();
 		Tap("Help");
 		Transform pages = GameObject.Find("HelpPages").transform;
+		Program.Drag(960, 400, 960, 1000);
+		Program.Wait(1);
+		Assert.InRange(pages.position.y, 747, 749);
 		Program.Tap(1650, 530);
 		Program.Wait(1);
 		Assert.InRange(pages.position.y, 860, 871);
