@@ -31,8 +31,8 @@ public class ButterflyComplete : MonoBehaviour {
 		bf.transform.parent = transform;
 		bf.transform.localPosition = new Vector3(0, 0, 0);
 		bf.transform.localScale = new Vector3(2, 2, 2);
-		bf.transform.rotation = Quaternion.Euler(new Vector3(0,0,UnityEngine.Random.Range (0f,360f)));
 		bf.transform.localRotation = Quaternion.identity;
+		bf.transform.rotation = Quaternion.Euler(new Vector3(0,0,UnityEngine.Random.Range (0f,360f)));
 		
 		// and component
 		_spriteRenderer = bf.AddComponent<SpriteRenderer>();
@@ -42,8 +42,8 @@ public class ButterflyComplete : MonoBehaviour {
 		shadow.name = "Shadow";
 		shadow.transform.parent = transform;
 		shadow.transform.localPosition = new Vector3(40, -40, 1);
-		shadow.transform.rotation = bf.transform.rotation;
 		shadow.transform.localRotation = Quaternion.identity;
+		shadow.transform.rotation = bf.transform.rotation;
 		
 		// and component
 		_shadowRenderer = shadow.AddComponent<SpriteRenderer>();

@@ -68,9 +68,9 @@ public class CustomNumberRender : MonoBehaviour {
 		{
 			for (int i = 0; i < gameObj.Count; i++)
 			{
-				Vector3 adjustment = gameObj[i].transform.position;
-				adjustment.x -= character_width * (num_char - 0.5f) / 2;
-				gameObj[i].transform.position = adjustment;
+				Vector3 adjustment = gameObj[i].transform.localPosition;
+				adjustment.x -= character_width * (num_char - 1) / 2f;
+				gameObj[i].transform.localPosition = adjustment;
 			}
 		}
 	}

@@ -149,4 +149,10 @@ public class DorvitecLineRender : MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
+	
+	void OnDestroy()
+	{
+		//the mesh made in Start is not freed with the object
+		Destroy(_mesh);
+	}
 }

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 public class ObjectPool : MonoBehaviour {
     /// <summary>
     /// Registry of every awake pool, shared by all pools and searched when an asset pool needs its
-    /// scene copy; the first pool to wake creates it.
+    /// scene copy; the first pool to wake, or the first lookup, creates it.
     /// </summary>
     public static List<ObjectPool> pools;
     /// <summary>
@@ -53,6 +53,7 @@ public class ObjectPool : MonoBehaviour {
     public static ObjectPool GetInstancedPool(ObjectPool poolPrefab) {
         // A scene pool is its own instance, so it is returned unchanged.
         if (poolPrefab.isPrefab == false) { return poolPrefab; }
+        if (pools == null) { pools = new List<ObjectPool>(); }
         // A source match returns at once, while a name match is only remembered, so the last
         // same-named pool in the registry is used when no source match turns up.
         ObjectPool foundSameName = null;

@@ -78,7 +78,7 @@ public class SpriteAnimator : MonoBehaviour
 			frameIndex = startIndex;
 			intervalLeft = frameInterval;
 			
-			frameRenderer.sprite = this.frames[0];
+			frameRenderer.sprite = this.frames[frameIndex];
 		}else if(onComplete != null)
 		{
 			onComplete();

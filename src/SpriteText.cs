@@ -140,9 +140,14 @@ public class SpriteText : MonoBehaviour
 	{
 		if (!(currentLine >= (float)lineCount))
 		{
-			// A space at the start of a line draws nothing but still counts toward textLength.
+			// A space at the start of a line draws nothing but still takes a renderer and counts
+			// toward textLength.
 			if (workingX == 0f && c == ' ')
 			{
+				if (textLength >= textSprites.Count)
+				{
+					AddSpriteRenderer();
+				}
 				textLength++;
 				return;
 			}
@@ -168,6 +173,7 @@ public class SpriteText : MonoBehaviour
 					NextLine();
 					if (currentLine >= (float)lineCount)
 					{
+						spriteRenderer.enabled = false;
 						return;
 					}
 				}

@@ -82,7 +82,7 @@ public class VictoryScreen : MonoBehaviour {
 			if(gameBoard.timeLeft > 0)
 			{
 				drainTimeStepping -= Time.deltaTime;
-				while(drainTimeStepping < 0)
+				while(drainTimeStepping < 0 && gameBoard.timeLeft > 0)
 				{
 					// after step, reset the period until the next drain
 					drainTimeStepping += drainTimeStep;

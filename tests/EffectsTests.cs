@@ -37,6 +37,13 @@ public class EffectsTests : PlayTest
 		Program.Wait(2);
 		GameSoundPlayer menu = Playing("MenuMusic");
 		Assert.Equal(1, menu.audioSource.volume);
+
+		// Asking for the fading track again keeps it.
+		MusicManager.StopMusic();
+		Program.Wait(0.5f);
+		MusicManager.PlayMusic(Object.FindObjectsOfType<PlayMusic>()[0].playMusic);
+		Program.Wait(2);
+		Assert.Equal(1, menu.audioSource.volume);
 		Tap("Play");
 		Program.Wait(1.5f);
 		GameSoundPlayer game = Playing("GameMusic");

@@ -93,9 +93,11 @@ public class GameTests : PlayTest
 		float timeLeft = board.timeLeft - Program.FrameTime;
 		Program.Key(KeyCode.LeftControl, KeyCode.W);
 		Assert.Contains("id=achievement_first_win", log.Find(l => l.Contains("unlocked=True")));
+		Host.RunFrame(10);
 		Program.Wait(6);
-		Assert.True(board.timeLeft <= 0);
-		Assert.Equal(560 + (int)System.Math.Round(timeLeft - board.timeLeft) * 10, ScoreManager.getInstance().getScore());
+		Assert.InRange(board.timeLeft, -1, 0);
+		int score = 560 + (int)System.Math.Round(timeLeft - board.timeLeft) * 10;
+		Assert.Equal(score, ScoreManager.getInstance().getScore());
 		Assert.Equal(3, board.powerups.getPowerupCount("Shuffle"));
 		Assert.Equal(3, board.shuffleDisplay.getScore());
 		Assert.True(GameObject.Find("VictoryBackground") != null);
@@ -105,6 +107,7 @@ public class GameTests : PlayTest
 		Tap("NextLevel");
 		Assert.True(WasLogged("no interstitial to show"));
 		Assert.Equal(2, board._levelManager.currentLevel);
+		Assert.Equal(score, ScoreManager.getInstance().getScore());
 		Assert.False(board.IsPaused());
 		Assert.Null(GameObject.Find("Shield"));
 		Assert.Null(Button("NextLevel"));

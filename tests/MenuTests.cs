@@ -39,6 +39,18 @@ public class MenuTests : PlayTest
 		HelpScreenButtons help = Object.FindObjectsOfType<HelpScreenButtons>()[0];
 		Assert.False(Button2DManager.manager.lockInput);
 
+		// The pairs count's text takes a renderer for each leading space, and hides a glyph that
+		// finds no line left: 13 digits fit its one line.
+		SpriteText pairs = GameObject.Find("PairsCount").GetComponent<SpriteText>();
+		pairs.text = "   ";
+		pairs.text = "12345678901234";
+		int shown = 0;
+		for (int i = 0; i < pairs.transform.childCount; i++)
+		{
+			shown += pairs.transform.GetChild(i).GetComponent<SpriteRenderer>().enabled ? 1 : 0;
+		}
+		Assert.Equal(13, shown);
+
 		Tap("HelpNext");
 		Tap("HelpNext");
 		Assert.Equal(2, help.spriteIndex);

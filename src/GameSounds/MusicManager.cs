@@ -96,6 +96,8 @@ namespace GameSounds
 				return;
 			}
 			
+			stoppingAll = false;
+			
 			// We're playing this track - abort operations
 			if(musicPlayers.Count > 0)
 			{
@@ -104,8 +106,6 @@ namespace GameSounds
 					return;
 				}
 			}
-			
-			stoppingAll = false;
 			
 			GameSoundPlayer newMusicPlayer = GameSoundManager.PlaySound(playMusic, Vector3.zero);
 			
