@@ -70,7 +70,7 @@ public class Act_TelroNorURL : Activator
 				break;
 			// Only reachable for a Type value outside the declared members; it only logs.
 			default:
-				UnityEngine.Debug.Log("What kind of url is that O-o. I DON'T KNOW! CALL THE COPS! CALL THE MILITARY!! CALL THE PRESIDEEENT!!!");
+				Debug.Log("What kind of url is that O-o. I DON'T KNOW! CALL THE COPS! CALL THE MILITARY!! CALL THE PRESIDEEENT!!!");
 				break;
 			}
 		}

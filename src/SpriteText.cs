@@ -5,7 +5,6 @@
  * and new children are made only when the text outgrows the pool. charRenderer is the hidden
  * template for colour and sorting.
  */
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -73,18 +72,18 @@ public class SpriteText : MonoBehaviour
 	{
 		textColor = charRenderer.color;
 		textSprites = new List<SpriteRenderer>();
-		for (int i = 0; i < base.transform.childCount; i++)
+		for (int i = 0; i < transform.childCount; i++)
 		{
 			// DestroyImmediate removes the child at once, so the decrement keeps the index at 0
 			// until no children remain.
-			UnityEngine.Object.DestroyImmediate(base.transform.GetChild(i).gameObject);
+			DestroyImmediate(transform.GetChild(i).gameObject);
 			i--;
 		}
 		charRenderer.enabled = false;
 		startX = 0f;
 		// With lineCount 3 and hopDistance.y 20, startY is 3*20/2 - 20 = 10, so the lines sit at
 		// 10, -10 and -30.
-		startY = (float)lineCount * hopDistance.y / 2f - hopDistance.y;
+		startY = lineCount * hopDistance.y / 2f - hopDistance.y;
 	}
 
 	public void SetText(string usingText)
@@ -97,17 +96,17 @@ public class SpriteText : MonoBehaviour
 		}
 		// For right alignment the last glyph's x is subtracted from all glyphs, which puts that
 		// glyph at 0; centre halves the shift, so a last x of 100 moves everything left by 50.
-		if (alignment != 0 && textLength > 0)
+		if (alignment != Alignment.left && textLength > 0)
 		{
-			float num = textSprites[textLength - 1].transform.localPosition.x;
+			float shift = textSprites[textLength - 1].transform.localPosition.x;
 			if (alignment == Alignment.centre)
 			{
-				num /= 2f;
+				shift /= 2f;
 			}
 			for (int j = 0; j < textSprites.Count; j++)
 			{
 				Vector3 localPosition = textSprites[j].transform.localPosition;
-				localPosition.x -= num;
+				localPosition.x -= shift;
 				textSprites[j].transform.localPosition = localPosition;
 			}
 		}
@@ -138,7 +137,7 @@ public class SpriteText : MonoBehaviour
 
 	public void AddCharacter(char c)
 	{
-		if (!(currentLine >= (float)lineCount))
+		if (currentLine < lineCount)
 		{
 			// A space at the start of a line draws nothing but still takes a renderer and counts
 			// toward textLength.
@@ -167,11 +166,11 @@ public class SpriteText : MonoBehaviour
 				spriteRenderer.enabled = true;
 				// With areaWidth 100, workingX 90 and a glyph 15 wide, the sum 105 is over the
 				// limit, so the glyph moves to the next line; spaces are allowed to overflow.
-				float num = workingX + sprite.rect.width;
-				if (num > areaWidth && c != ' ')
+				float glyphEnd = workingX + sprite.rect.width;
+				if (glyphEnd > areaWidth && c != ' ')
 				{
 					NextLine();
-					if (currentLine >= (float)lineCount)
+					if (currentLine >= lineCount)
 					{
 						spriteRenderer.enabled = false;
 						return;
@@ -181,9 +180,9 @@ public class SpriteText : MonoBehaviour
 				spriteRenderer.color = textColor;
 				// Each glyph advances by its width plus hopDistance.x, and textTilt shifts y by
 				// that advance times the tilt.
-				float num2 = sprite.rect.width + hopDistance.x;
-				workingX += num2;
-				workingY += textTilt * num2;
+				float advance = sprite.rect.width + hopDistance.x;
+				workingX += advance;
+				workingY += textTilt * advance;
 			}
 			textLength++;
 		}
@@ -191,12 +190,11 @@ public class SpriteText : MonoBehaviour
 
 	protected SpriteRenderer AddSpriteRenderer()
 	{
-		GameObject gameObject = new GameObject("sprite" + textSprites.Count);
-		Transform transform = gameObject.transform;
-		transform.parent = base.transform;
-		transform.localScale = Vector3.one;
-		gameObject.layer = base.gameObject.layer;
-		SpriteRenderer spriteRenderer = gameObject.AddComponent<SpriteRenderer>();
+		GameObject glyph = new GameObject("sprite" + textSprites.Count);
+		glyph.transform.parent = transform;
+		glyph.transform.localScale = Vector3.one;
+		glyph.layer = gameObject.layer;
+		SpriteRenderer spriteRenderer = glyph.AddComponent<SpriteRenderer>();
 		textSprites.Add(spriteRenderer);
 		spriteRenderer.enabled = false;
 		spriteRenderer.sortingLayerID = charRenderer.sortingLayerID;

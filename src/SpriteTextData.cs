@@ -40,8 +40,7 @@ public class SpriteTextData : MonoBehaviour
 			return textSpriteData;
 		}
 		textSpriteData = new Dictionary<char, Sprite>();
-		LineData[] array = lineDatas;
-		foreach (LineData lineData in array)
+		foreach (LineData lineData in lineDatas)
 		{
 			// Characters pair with the sprites at the same index, stopping at the shorter array;
 			// on a duplicate the first pairing is kept and a warning is logged.
@@ -53,7 +52,7 @@ public class SpriteTextData : MonoBehaviour
 				}
 				else
 				{
-					UnityEngine.Debug.LogWarning("Warning! Duplicate key (" + lineData.textLine[j] + ") found in SpriteTextData: " + base.gameObject.name);
+					Debug.LogWarning("Warning! Duplicate key (" + lineData.textLine[j] + ") found in SpriteTextData: " + gameObject.name);
 				}
 			}
 		}
