@@ -301,9 +301,9 @@ public class GameBoard : MonoBehaviour
 			DestroyImmediate (_butterflyHolder);
 		}
 
-		for(int iddd = 0; iddd < butterflyPool.poolSize; iddd ++)
+		for(int i = 0; i < butterflyPool.poolSize; i ++)
 		{
-			var t = (Butterfly) butterflyPool.GetObject(iddd);
+			var t = (Butterfly) butterflyPool.GetObject(i);
 			if (t.gameObject.activeSelf)
 			{
 				t.RemovePoolObject();
@@ -602,17 +602,17 @@ public class GameBoard : MonoBehaviour
 				{
 					int tLoopMin = maxX+1;
 					int tLoopMax = minX-1;
-					bool boo = (tLoopMin <= shorterMaxX);
+					bool highSide = (tLoopMin <= shorterMaxX);
 					while (tLoopMin <= shorterMaxX || tLoopMax >= shorterMinX)
 					{
 						int xval = 0;
-						if (boo)
+						if (highSide)
 						{
 							xval = tLoopMin;
 							tLoopMin ++;
 							if (tLoopMax >= shorterMinX)
 							{
-								boo = false;
+								highSide = false;
 							}
 						}
 						else
@@ -621,7 +621,7 @@ public class GameBoard : MonoBehaviour
 							tLoopMax --;
 							if (tLoopMin <= shorterMaxX)
 							{
-								boo = true;
+								highSide = true;
 							}
 						}
 						
@@ -660,17 +660,17 @@ public class GameBoard : MonoBehaviour
 					{
 						int tLoopMin = maxY+1;
 						int tLoopMax = minY-1;
-						bool boo = (tLoopMin <= shortMaxY);
+						bool highSide = (tLoopMin <= shortMaxY);
 						while (tLoopMin <= shortMaxY || tLoopMax >= shortMinY)
 						{
 							int yval = 0;
-							if (boo)
+							if (highSide)
 							{
 								yval = tLoopMin;
 								tLoopMin ++;
 								if (tLoopMax >= shortMinY)
 								{
-									boo = false;
+									highSide = false;
 								}
 							}
 							else
@@ -679,7 +679,7 @@ public class GameBoard : MonoBehaviour
 								tLoopMax --;
 								if (tLoopMin <= shortMaxY)
 								{
-									boo = true;
+									highSide = true;
 								}
 							}
 							
